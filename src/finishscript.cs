@@ -1,0 +1,97 @@
+using UnityEngine;
+using System.Security;
+using UnityEngine.SceneManagement;
+using UnityEngine.Networking;
+using UnityEngine.UI;
+using TMPro;
+
+/// <summary>
+/// Finish-line trigger. Ends the race, records the cleared level and shows the clear screen.
+/// </summary>
+public class finishscript : MonoBehaviour
+{
+    public GameObject FailedCanvas;
+    AudioSource AudioSrce;
+    int a;
+    public GameObject PauseCanvas;
+    public GameObject Camera;
+    public Canvas MainCanvas;
+    bool ads;
+    public GameObject ClearCanvas;
+
+    string CurrentLevel;
+    int levelno;
+    string levelname;
+
+    // Use this for initialization
+    void Start()
+    {
+      Camera= GameObject.FindGameObjectWithTag("MainCamera");
+
+
+        AudioSrce = GetComponent<AudioSource>();
+        Scene sc = SceneManager.GetActiveScene();
+        CurrentLevel = sc.name;
+        levelname = sc.name;
+        // int.Parse throws unless the scene name is an integer. Scene "27" makes a equal 28, the
+        // next level.
+        a = int.Parse(levelname);
+        a++;
+        Debug.Log("A" + a);
+        levelname = a.ToString();
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+    public void nextlevel()
+    {
+        AudioSrce.Play();
+        SceneManager.LoadScene(levelname);
+
+    }
+    public void Restart()
+    {
+        AudioSrce.Play();
+        SceneManager.LoadScene(CurrentLevel);
+    }
+    public void GoToMainMenu()
+    {
+        AudioSrce.Play();
+        SceneManager.LoadScene("mainmenu");
+    }
+    void OnTriggerEnter(Collider col)
+    {
+        if (col.tag == "Player")
+        {
+
+            // The camera was found by its MainCamera tag in Start. Removing it and the car stops
+            // the race behind the clear screen.
+            Destroy(Camera);
+            Destroy(col.gameObject);
+            //update level status
+            if (PlayerPrefs.GetInt("mode") == 3) {
+                PlayerPrefs.SetInt("clear2", a);
+            }
+            if (PlayerPrefs.GetInt("mode") == 2)
+            {
+                PlayerPrefs.SetInt("clear", a);
+            }
+            ads = true;
+            if (ads)
+            {
+                PlayerPrefs.SetInt("unity_ads", 1);
+
+                ads = false;
+            }
+
+            ClearCanvas.SetActive(true);
+            FailedCanvas.SetActive(false);
+            MainCanvas.enabled = false;
+            PauseCanvas.SetActive(false);
+        }
+    }
+
+}
