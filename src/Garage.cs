@@ -232,16 +232,17 @@ public class Garage : MonoBehaviour
 
     /// <summary>
     /// Steps forward through cars, showing the new one and hiding the previous. cars must hold at
-    /// least 11 entries, indices 0 to 10. At index 10 it sets -1, so the next call activates
-    /// cars[0] and hides cars[-1+1-1]... that is, it computes temp as -1.
+    /// least 11 entries, indices 0 to 10. At index 10 it wraps to cars[0], as CharacterSelector
+    /// does.
     /// </summary>
     public void next()
     {
         if (CarIndex == 10)
         {
-            CarIndex = -1;
-            temp = 9;
+            CarIndex = 0;
+            temp = 10;
             cars[temp].SetActive(false);
+            cars[CarIndex].SetActive(true);
         }
 
         else
@@ -257,8 +258,7 @@ public class Garage : MonoBehaviour
     }
 
     /// <summary>
-    /// Steps backward. From 0 it jumps to 10 and hides cars[8] without activating anything. The
-    /// next call then shows cars[9] and hides cars[10].
+    /// Steps backward. From 0 it wraps to cars[10], hiding cars[0].
     /// </summary>
     public void previous()
 
@@ -266,8 +266,9 @@ public class Garage : MonoBehaviour
         if (CarIndex == 0)
         {
             CarIndex = 10;
-            temp = 8;
+            temp = 0;
             cars[temp].SetActive(false);
+            cars[CarIndex].SetActive(true);
         }
         else
         {

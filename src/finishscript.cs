@@ -79,6 +79,10 @@ public class finishscript : MonoBehaviour
             {
                 PlayerPrefs.SetInt("clear", a);
             }
+            if (PlayerPrefs.GetInt("mode") == 1)
+            {
+                PlayerPrefs.SetInt("clear1", a);
+            }
             ads = true;
             if (ads)
             {

@@ -38,8 +38,8 @@ public class timer : MonoBehaviour {
 
         timerr -= Time.deltaTime;
 
-        // The custom format splits the seconds into digit pairs, so 150 shows as 01:50.
-        string time = timerr.ToString("00:00");
+        // Shows minutes and seconds, rounded to the second, so 150 shows as 02:30.
+        string time = System.TimeSpan.FromSeconds(System.Math.Round(timerr)).ToString(@"mm\:ss");
         textmeshProText.text = time;
 
         // Counting continues below zero, so the menu is activated again every frame.
