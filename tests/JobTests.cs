@@ -14,8 +14,6 @@ using Xunit;
 /// </summary>
 public class JobTests
 {
-    static readonly string[] garageCars = { "2", "Boca 1", "Bullet351", "Eclipse 1", "ForceZ 1", "Hound 1", "Juggernaut 1", "Spear 1", "Meister 1", "PetiteXS 1", "mobDevice" };
-
     public JobTests()
     {
         PlayerPrefs.DeleteAll();
@@ -200,15 +198,18 @@ public class JobTests
     public void GarageNextAndPreviousKeepOneCarShownAcrossBothEnds()
     {
         Open("garage 1");
+        var cars = GameObject.Find("Garage").GetComponent<Garage>().cars;
+        Func<string[]> shown = () => cars.Where(c => c.activeSelf).Select(c => c.name).ToArray();
         for (int i = 1; i <= 11; i++)
         {
             Do("press Garage.next");
-            Assert.Equal(new[] { garageCars[i % 11] }, garageCars.Where(Shown));
+            Assert.Equal(new[] { cars[i % 11].name }, shown());
         }
+        Assert.Equal(new[] { "2" }, shown());
         Do("press Garage.previous");
-        Assert.Equal(new[] { "mobDevice" }, garageCars.Where(Shown));
+        Assert.Equal(new[] { "mobDevice" }, shown());
         Do("press Garage.previous");
-        Assert.Equal(new[] { "PetiteXS 1" }, garageCars.Where(Shown));
+        Assert.Equal(new[] { "PetiteXS 1" }, shown());
     }
 
     [Fact]
