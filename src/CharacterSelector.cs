@@ -47,7 +47,7 @@ public class CharacterSelector : MonoBehaviour {
         // the clone at index is shown, so the label and the visible car both follow index.
         foreach (GameObject chObj in characters)
         {
-            GameObject clone = (GameObject)Instantiate(chObj);
+            GameObject clone = Instantiate(chObj);
             clone.name = chObj.name;
             clone.transform.SetParent(GameObject.Find("CharacterList").transform);
             characterList.Add(clone);
@@ -104,7 +104,6 @@ public class CharacterSelector : MonoBehaviour {
     {
 
         
-        ads = true;
         ads = true;
         if (ads)
         {
