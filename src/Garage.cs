@@ -15,7 +15,6 @@ public class Garage : MonoBehaviour
     public string levelname;
     public GameObject[] cars;
     private int CarIndex;
-    private int temp;
     void Start()
     {
         // The loading canvas stays hidden until a car is clicked and LoadingAndNext runs.
@@ -240,8 +239,7 @@ public class Garage : MonoBehaviour
         if (CarIndex == 10)
         {
             CarIndex = 0;
-            temp = 10;
-            cars[temp].SetActive(false);
+            cars[10].SetActive(false);
             cars[CarIndex].SetActive(true);
         }
 
@@ -251,8 +249,7 @@ public class Garage : MonoBehaviour
             Debug.Log(CarIndex);
             CarIndex = CarIndex + 1;
             cars[CarIndex].SetActive(true);
-            temp = CarIndex - 1;
-            cars[temp].SetActive(false);
+            cars[CarIndex - 1].SetActive(false);
         }
 
     }
@@ -266,8 +263,7 @@ public class Garage : MonoBehaviour
         if (CarIndex == 0)
         {
             CarIndex = 10;
-            temp = 0;
-            cars[temp].SetActive(false);
+            cars[0].SetActive(false);
             cars[CarIndex].SetActive(true);
         }
         else
@@ -276,8 +272,7 @@ public class Garage : MonoBehaviour
             Debug.Log(CarIndex);
             CarIndex = CarIndex - 1;
             cars[CarIndex].SetActive(true);
-            temp = CarIndex + 1;
-            cars[temp].SetActive(false);
+            cars[CarIndex + 1].SetActive(false);
         }
     }
 }

@@ -16,8 +16,6 @@ public class levenew : MonoBehaviour
     AudioSource AudioSrce;
     public Button[] btn;
     public Button Play;
-    int j;
-    int tmp;
     public int Clearupto;
     public int Clearupto1;
     public int Clearupto2;
@@ -72,10 +70,7 @@ public class levenew : MonoBehaviour
         for (int i = 1; i < Clearupto; i++)
         {
            
-            tmp = i;
-            tmp--;
-            j = tmp;
-            img[j].enabled = false;
+            img[i - 1].enabled = false;
             btn[i].interactable = true;
 
 
