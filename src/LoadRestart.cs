@@ -19,7 +19,7 @@ public class LoadRestart : MonoBehaviour
     string CurrentLevel;
     int levelno;
     string levelname;
-    int a;
+    int nextLevel;
     bool ads = true;
     // Use this for initialization
     void Start()
@@ -32,10 +32,10 @@ public class LoadRestart : MonoBehaviour
         levelname = sc.name;
         // int.Parse throws unless the active scene's name is an integer. Scene "12" makes the next
         // level "13".
-        a = int.Parse(levelname);
-        a++;
-        Debug.Log("A" + a);
-        levelname = a.ToString();
+        nextLevel = int.Parse(levelname);
+        nextLevel++;
+        Debug.Log("A" + nextLevel);
+        levelname = nextLevel.ToString();
     }
 
     // Update is called once per frame

@@ -12,7 +12,7 @@ public class finishscript : MonoBehaviour
 {
     public GameObject FailedCanvas;
     AudioSource AudioSrce;
-    int a;
+    int nextLevel;
     public GameObject PauseCanvas;
     public GameObject Camera;
     public Canvas MainCanvas;
@@ -33,12 +33,11 @@ public class finishscript : MonoBehaviour
         Scene sc = SceneManager.GetActiveScene();
         CurrentLevel = sc.name;
         levelname = sc.name;
-        // int.Parse throws unless the scene name is an integer. Scene "27" makes a equal 28, the
-        // next level.
-        a = int.Parse(levelname);
-        a++;
-        Debug.Log("A" + a);
-        levelname = a.ToString();
+        // int.Parse throws unless the scene name is an integer. Scene "27" makes nextLevel 28.
+        nextLevel = int.Parse(levelname);
+        nextLevel++;
+        Debug.Log("A" + nextLevel);
+        levelname = nextLevel.ToString();
     }
 
     // Update is called once per frame
@@ -73,15 +72,15 @@ public class finishscript : MonoBehaviour
             Destroy(col.gameObject);
             //update level status
             if (PlayerPrefs.GetInt("mode") == 3) {
-                PlayerPrefs.SetInt("clear2", a);
+                PlayerPrefs.SetInt("clear2", nextLevel);
             }
             if (PlayerPrefs.GetInt("mode") == 2)
             {
-                PlayerPrefs.SetInt("clear", a);
+                PlayerPrefs.SetInt("clear", nextLevel);
             }
             if (PlayerPrefs.GetInt("mode") == 1)
             {
-                PlayerPrefs.SetInt("clear1", a);
+                PlayerPrefs.SetInt("clear1", nextLevel);
             }
             ads = true;
             if (ads)
