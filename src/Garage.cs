@@ -97,7 +97,7 @@ public class Garage : MonoBehaviour
     {
 
         // A left click casts a ray from the main camera. The name of the object hit decides which
-        // car id (1 to 12) is saved under "car" before the level loads.
+        // car id (1 to 11) is saved under "car" before the level loads.
         if (Input.GetMouseButtonDown(0))
 
         {
@@ -200,7 +200,7 @@ public class Garage : MonoBehaviour
                 PlayerPrefs.SetInt("car", 11);
                 SceneManager.LoadScene(levelname);
             }
-            if (Hit.transform.gameObject.name == "mobDevice")
+            else if (Hit.transform.gameObject.name == "mobDevice")
 
             {
                 PlayerPrefs.SetInt("car", 12);

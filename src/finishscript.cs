@@ -70,15 +70,15 @@ public class finishscript : MonoBehaviour
             // the race behind the clear screen.
             Destroy(Camera);
             Destroy(col.gameObject);
-            //update level status
-            if (PlayerPrefs.GetInt("mode") == 3) {
+            //update level status, keeping a higher progress from a later level
+            if (PlayerPrefs.GetInt("mode") == 3 && nextLevel > PlayerPrefs.GetInt("clear2")) {
                 PlayerPrefs.SetInt("clear2", nextLevel);
             }
-            if (PlayerPrefs.GetInt("mode") == 2)
+            if (PlayerPrefs.GetInt("mode") == 2 && nextLevel > PlayerPrefs.GetInt("clear"))
             {
                 PlayerPrefs.SetInt("clear", nextLevel);
             }
-            if (PlayerPrefs.GetInt("mode") == 1)
+            if (PlayerPrefs.GetInt("mode") == 1 && nextLevel > PlayerPrefs.GetInt("clear1"))
             {
                 PlayerPrefs.SetInt("clear1", nextLevel);
             }

@@ -223,6 +223,9 @@ public class JobTests
         Do("click 2");
         Assert.Equal(1, Pref("car"));
         Assert.Equal("1", Scene);
+        Open("garage 1");
+        Do("press Garage.previous", "click mobDevice");
+        Assert.Equal(11, Pref("car"));
     }
 
     [Fact]
@@ -334,6 +337,9 @@ public class JobTests
         Do("enter finish line");
         Assert.Equal(int.Parse(track) + 1, Pref(key));
         Assert.True(Shown("ClearCanvas"));
+        Open((int.Parse(track) - 1).ToString());
+        Do("enter finish line");
+        Assert.Equal(int.Parse(track) + 1, Pref(key));
         Assert.False(CanvasOn("RCCCanvas"));
         Assert.Null(GameObject.FindGameObjectWithTag("Player"));
         Assert.Null(Camera.main);
